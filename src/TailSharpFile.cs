@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 using System.Drawing;
 
 namespace TailSharp {
@@ -90,9 +91,7 @@ namespace TailSharp {
                     // writes to it.
                     m_FileStream = File.Open(m_FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     m_Reader = new StreamReader(m_FileStream);
-                    // With a cap of 0 and a non-empty file, this seeks to the end and shows
-                    // nothing; the check below also tests for a cap above zero.
-                    if (m_FileStream.Length > m_MaxLength) {
+                    if (m_MaxLength > 0 && m_FileStream.Length > m_MaxLength) {
                         m_FileStream.Seek(-1*m_MaxLength, SeekOrigin.End);
                     }
 
@@ -150,8 +149,10 @@ namespace TailSharp {
         }
 
         /// <summary>
-        /// Runs on the watcher or timer thread, so text box changes go through Invoke.
+        /// Runs on the watcher and timer threads, one call at a time, so text box changes go
+        /// through Invoke.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RefreshFile() {
             try {
                 if (File.Exists(m_FileName)) {
@@ -182,10 +183,9 @@ namespace TailSharp {
 
                     string s = m_Reader.ReadToEnd();
                     if (s.Length > 0) {
+                        m_LastInfo = "Last Change: " + DateTime.Now.ToString("F", System.Globalization.DateTimeFormatInfo.CurrentInfo);
                         m_TextBox.Invoke(new AppendTextDelegate(this.AppendText), s, false);
                     }
-
-                    m_LastInfo = "Last Change: " + DateTime.Now.ToString("F", System.Globalization.DateTimeFormatInfo.CurrentInfo);
                 }
             }
             catch (Exception ) {
@@ -196,8 +196,8 @@ namespace TailSharp {
         }
 
         /// <summary>
-        /// Returns the folder including its trailing separator, or the whole name when it has no
-        /// separator.
+        /// Returns the folder including its trailing separator, or the current folder when the name
+        /// has no separator.
         /// </summary>
         public string GetPath() {
             int l = m_FileName.LastIndexOf("\\");
@@ -208,7 +208,7 @@ namespace TailSharp {
                 return m_FileName.Substring(0, l + 1);
             }
 
-            return m_FileName;
+            return ".";
         }
 
         internal void SetFont(Font fontToUse) {
@@ -254,8 +254,10 @@ namespace TailSharp {
             // Clearing undo keeps the control from keeping a copy of every appended chunk.
             m_TextBox.ClearUndo();
             
-            // Needs m_FileStream to be set; calling this before a file is open throws.
-            m_FileSize = (ulong)(m_FileStream.Length);
+            // Before the file exists there is no stream, and the size stays as it is.
+            if (m_FileStream != null) {
+                m_FileSize = (ulong)(m_FileStream.Length);
+            }
             if (m_ChangeCallback != null) {
                 // The callback runs asynchronously on the thread pool, so a listener that touches
                 // the UI has to marshal back itself.
@@ -517,9 +519,6 @@ namespace TailSharp {
                 string s = th.GetPhrase();
 
                 int findPos = (iStart - 1);
-                if (findPos < 0) {
-                    findPos = 0;
-                }
                 while ((findPos = m_TextBox.Find(s, findPos + 1, RichTextBoxFinds.None)) != -1) {
                     m_TextBox.SelectionBackColor = th.GetColor();
                     if (findPos > txtlen) {
