@@ -168,6 +168,7 @@ namespace TailSharp {
                         // view is cleared and the file read again from the start.
                         if (fi.Length < m_FileStream.Position) {
                             m_TextBox.Invoke(new ClearTextDelegate(this.ClearText));
+                            m_Reader.Close();
                             m_FileStream = null;
                             m_Reader = null;
                         }

@@ -160,6 +160,8 @@ namespace TailSharp.Tests {
             Assert.Equal("one\n", File.ReadAllText(file.GetFileName()));
             Append(file, "two\n");
             Assert.True(WaitFor(() => Shown(file) == "two\n"));
+            File.WriteAllText(file.GetFileName(), "2\n");
+            Assert.True(WaitFor(() => Shown(file) == "2\n"));
 
             m_Form.truncateItem.PerformClick();
             Assert.Equal(0, new FileInfo(file.GetFileName()).Length);
