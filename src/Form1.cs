@@ -98,7 +98,7 @@ namespace TailSharp {
 
             if (sender == closeItem) {
                 file.CloseFile();
-                tabControl.TabPages.Remove(tabControl.SelectedTab);
+                tabControl.SelectedTab.Dispose();
                 UpdateStatus();
             } else if (sender == truncateItem) {
                 file.Truncate();
