@@ -122,6 +122,12 @@ namespace TailSharp {
                 return false;
             }
 
+            // Reopening after CloseFile, as Truncate does, replaces the old watcher and restarts
+            // the poll timer.
+            if (m_fsWatcher != null) {
+                m_fsWatcher.Dispose();
+            }
+            m_Timer.Enabled = m_CacheTime > 0;
             try {
                 // The watcher filters on the file name alone inside its folder, so events for
                 // other files in that folder are ignored.
@@ -260,9 +266,9 @@ namespace TailSharp {
                 m_FileSize = (ulong)(m_FileStream.Length);
             }
             if (m_ChangeCallback != null) {
-                // The callback runs asynchronously on the thread pool, so a listener that touches
-                // the UI has to marshal back itself.
-                m_ChangeCallback.BeginInvoke(null, m_ChangeCallback, this);
+                // The callback runs once, asynchronously on the thread pool, with this file as the
+                // result's AsyncState, so a listener that touches the UI has to marshal back itself.
+                new MethodInvoker(delegate { }).BeginInvoke(m_ChangeCallback, this);
             }
 
             if(ntext.Length>0 && !noHighlight) {
@@ -334,6 +340,8 @@ namespace TailSharp {
         }
 
         public bool SetObservationActive(bool bOn) {
+            // Reports the state from before the change so a caller can restore it later.
+            bool bWasActive = GetObservationActive();
             // A cache time of 0 or less means event-only watching without the polling timer.
             if (bOn && m_CacheTime > 0) {
                 m_Timer.Interval = m_CacheTime;
@@ -346,8 +354,6 @@ namespace TailSharp {
             if (m_fsWatcher == null) {
                 return false;
             }
-            // Reports the state from before the change so a caller can restore it later.
-            bool bWasActive = m_fsWatcher.EnableRaisingEvents | m_Timer.Enabled;
             m_fsWatcher.EnableRaisingEvents = bOn;
             return bWasActive;
         }
