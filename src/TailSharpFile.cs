@@ -30,12 +30,12 @@ namespace TailSharp {
         [DllImport("user32", CharSet = CharSet.Auto)]
         private extern static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        static extern int GetScrollPos(int hWnd, int nBar);
+        static extern int GetScrollPos(IntPtr hWnd, int nBar);
         [DllImport("user32.dll")]
         static extern int SetScrollPos(IntPtr hWnd, int nBar, int nPos, bool bRedraw);
 
         [DllImport("user32.dll")]
-        static extern bool PostMessageA(IntPtr hWnd, int nBar, int wParam, int lParam);
+        static extern bool PostMessageA(IntPtr hWnd, int msg, int wParam, int lParam);
 
         private string m_FileName;
         private string m_LastInfo;
@@ -604,7 +604,7 @@ namespace TailSharp {
 
         internal int HScrollPos {
             private get {
-                return GetScrollPos((int)m_TextBox.Handle, SB_HORZ);
+                return GetScrollPos(m_TextBox.Handle, SB_HORZ);
             }
             set {
                 SetScrollPos(m_TextBox.Handle, SB_HORZ, value, true);
@@ -616,7 +616,7 @@ namespace TailSharp {
 
         internal int VScrollPos {
             private get {
-                return GetScrollPos((int)m_TextBox.Handle, SB_VERT);
+                return GetScrollPos(m_TextBox.Handle, SB_VERT);
             }
             set {
                 SetScrollPos(m_TextBox.Handle, SB_VERT, value, true);

@@ -9,7 +9,7 @@ intptr_t SendMessage(intptr_t hWnd, int msg, int wParam, intptr_t lParam) {
     return 0;
 }
 
-int GetScrollPos(int hWnd, int nBar) {
+int GetScrollPos(intptr_t hWnd, int nBar) {
     return 0;
 }
 
