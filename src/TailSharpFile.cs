@@ -509,7 +509,6 @@ namespace TailSharp {
         /// searching from position+1 lands exactly on iStart.
         /// </summary>
         public void ApplyHighlighters(int iStart) {
-            long t0 = DateTime.Now.Ticks;
             int scrollPos = this.VScrollPos;
             int txtlen = m_TextBox.TextLength;
             
@@ -547,7 +546,6 @@ namespace TailSharp {
                 this.VScrollPos = scrollPos;
             }
 
-            t0 = DateTime.Now.Ticks - t0;
             SendMessage(m_TextBox.Handle, EM_SETEVENTMASK, 0, pt);
             SendMessage(m_TextBox.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
             m_TextBox.Invalidate();
